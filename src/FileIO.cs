@@ -352,7 +352,7 @@ namespace QUARIRIX
         }
 
         // Запись файла сценария
-        private static byte WriteScriptInterval(string filePath, List<Main.TaskIntervalStruct> scriptIntervalList)
+        internal static byte WriteScriptInterval(string filePath, List<Main.TaskIntervalStruct> scriptIntervalList)
         {
             // Массив для хранения строк для записи в файл
             string[] buffer = new string[5 * scriptIntervalList.Count + 2];
@@ -389,7 +389,7 @@ namespace QUARIRIX
         /// Writes the time-of-day schedule: the count, tag "1", then relay, hours, minutes, seconds
         /// and status per record.
         /// </summary>
-        private static byte WriteScriptTime(string filePath, List<Main.TaskTimeStruct> scriptTimeList)
+        internal static byte WriteScriptTime(string filePath, List<Main.TaskTimeStruct> scriptTimeList)
         {
             // Массив для хранения строк для записи в файл
             string[] buffer = new string[5 * scriptTimeList.Count + 2];
@@ -423,7 +423,7 @@ namespace QUARIRIX
         /// Writes the sequence schedule: the count, tag "2", then relay, duration and duration unit
         /// per record.
         /// </summary>
-        private static byte WriteScriptSequence(string filePath, List<Main.TaskSequenceStruct> scriptSequenceList)
+        internal static byte WriteScriptSequence(string filePath, List<Main.TaskSequenceStruct> scriptSequenceList)
         {
             // Массив для хранения строк для записи в файл
             string[] buffer = new string[3 * scriptSequenceList.Count + 2];
@@ -453,7 +453,7 @@ namespace QUARIRIX
         }
 
         // Чтение сценария
-        private static byte ReadScriptInterval(string filePath, out List<Main.TaskIntervalStruct> scriptIntervalList)
+        internal static byte ReadScriptInterval(string filePath, out List<Main.TaskIntervalStruct> scriptIntervalList)
         {
             // Инициализация коллекции
             scriptIntervalList = new List<Main.TaskIntervalStruct>();
@@ -609,7 +609,7 @@ namespace QUARIRIX
         /// Reads a time-of-day schedule. The checks match the writer's layout of five lines per
         /// record and tag "1".
         /// </summary>
-        private static byte ReadScriptTime(string filePath, out List<Main.TaskTimeStruct> scriptTimeList)
+        internal static byte ReadScriptTime(string filePath, out List<Main.TaskTimeStruct> scriptTimeList)
         {
             // Инициализация коллекции
             scriptTimeList = new List<Main.TaskTimeStruct>();
@@ -723,7 +723,7 @@ namespace QUARIRIX
         /// Reads a sequence schedule with three lines per record and tag "2". The same relay may
         /// appear more than once here, because there is no duplicate check.
         /// </summary>
-        private static byte ReadScriptSequence(string filePath, out List<Main.TaskSequenceStruct> scriptSequenceList)
+        internal static byte ReadScriptSequence(string filePath, out List<Main.TaskSequenceStruct> scriptSequenceList)
         {
             // Инициализация коллекции
             scriptSequenceList = new List<Main.TaskSequenceStruct>();

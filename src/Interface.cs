@@ -5,8 +5,8 @@ using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Main;
-using QUARIRIXClass;
+using static QUARIRIX.Main;
+using static QUARIRIX.QUARIRIXClass;
 
 namespace QUARIRIX
 {
@@ -638,7 +638,7 @@ namespace QUARIRIX
                 //Ресурс переключения
                 Form1.SelfRef.textBox3.Text = dStruct.RelaySwitchMaxValue.ToString(CultureInfo.InvariantCulture);
 
-                if (dStruct.ActionForDeviceOn == DeviceAction.DeviceStop)
+                if (dStruct.ActionForDeviceOn == DeviceAction.NotAction)
                 {
                     Form1.SelfRef.comboBox5.SelectedIndex = 0;
                 }
@@ -658,7 +658,7 @@ namespace QUARIRIX
                     Form1.SelfRef.comboBox5.SelectedIndex = (5 + dStruct.ScriptNumberForDeviceOn);
                 }
 
-                if (dStruct.ActionForError == DeviceAction.DeviceStop)
+                if (dStruct.ActionForError == DeviceAction.NotAction)
                 {
                     Form1.SelfRef.comboBox6.SelectedIndex = 0;
                 }

@@ -189,6 +189,14 @@ namespace QUARIRIX
                 // reply.
                 serialPort.DiscardInBuffer();
                 serialPort.DiscardOutBuffer();
+                //Под Mono событие DataReceived не вызывается: принятые байты читает фоновый поток, пока порт открыт
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    Thread thread = new Thread(() => { while (serialPort.IsOpen && Main.allThreadExit.WaitOne(1) == false) serialPort_DataReceived(serialPort, null); });
+                    thread.IsBackground = true;
+                    thread.Name = "SerialPortReadThread";
+                    thread.Start();
+                }
                 return true;
             }
             catch
@@ -469,10 +477,10 @@ namespace QUARIRIX
         }
 
         /// <summary>
-        /// Builds an 8-byte 0x03 request. Because countReg is a Byte, the high count byte is always
-        /// 0. For example, addressReg 0x1234 gives bytes 0x12, 0x34.
+        /// Builds an 8-byte 0x03 request. Address and count are sent high byte first. For example,
+        /// addressReg 0x1234 gives bytes 0x12, 0x34.
         /// </summary>
-        public static Byte[] READ_HOLDING_REGISTERS(Byte addressSl, UInt16 addressReg, Byte countReg)
+        public static Byte[] READ_HOLDING_REGISTERS(Byte addressSl, UInt16 addressReg, UInt16 countReg)
         {
             Byte[] message = new Byte[6];
             Byte[] messageReturn = new Byte[6+2];
