@@ -63,6 +63,11 @@ namespace QUARIRIX
         {
             //Сигнал завершения всем потокам
             Main.allThreadExit.Set();
+            //Потоки опроса и сценария завершаются, их обращения к окну выполняются здесь
+            while (pollThreadClose.WaitOne(10) == false || scriptThreadClose.WaitOne(0) == false)
+            {
+                Application.DoEvents();
+            }
             Interface.StopAllThread(TimeSpan.FromSeconds(2));
             FileIO.StopAllThread(TimeSpan.FromSeconds(2));
             ModbusClass.ClosePort();
@@ -144,6 +149,13 @@ namespace QUARIRIX
             {
                 relayStatus = d.CurrentRelayStatus;
             }
+            connected = true;
+
+            //Опрос модуля
+            pollThreadExit.Reset();
+            pollThreadClose.Reset();
+            Main.StartThread("PollThread", PollThread, null);
+
             Interface.DeviceInitializationInterface(d);
             Interface.InitFindDeviceInterface(1);
             Interface.ButtonEnabledInterface(this, button12, true);
@@ -153,12 +165,6 @@ namespace QUARIRIX
                 Main.applicationSettingStruct.BaudRate = setting.BaudRate;
                 Main.applicationSettingStruct.AddressSL = setting.AddressSL;
             });
-            connected = true;
-
-            //Опрос модуля
-            pollThreadExit.Reset();
-            pollThreadClose.Reset();
-            Main.StartThread("PollThread", PollThread, null);
         }
 
         //Опрос модуля раз в секунду (поддерживает и сторожевой таймер модуля)

@@ -73,6 +73,9 @@ namespace QUARIRIX
         private static object lockDataSend = new object();
         private static object lockBufferRead = new object(); 
 
+        //Номер открытия порта: поток чтения под Mono работает только со своим открытием
+        private static volatile Int32 readSession = 0;
+
         /// <summary>
         /// Uses the send lock, so a baud change waits until any exchange in progress has finished.
         /// </summary>
@@ -192,7 +195,8 @@ namespace QUARIRIX
                 //Под Mono событие DataReceived не вызывается: принятые байты читает фоновый поток, пока порт открыт
                 if (Type.GetType("Mono.Runtime") != null)
                 {
-                    Thread thread = new Thread(() => { while (serialPort.IsOpen && Main.allThreadExit.WaitOne(1) == false) serialPort_DataReceived(serialPort, null); });
+                    Int32 session = ++readSession;
+                    Thread thread = new Thread(() => { while (session == readSession && serialPort.IsOpen && Main.allThreadExit.WaitOne(1) == false) serialPort_DataReceived(serialPort, null); });
                     thread.IsBackground = true;
                     thread.Name = "SerialPortReadThread";
                     thread.Start();

@@ -5,6 +5,9 @@
  * pseudo-terminal refuses with ENOTTY. Preloaded (LD_PRELOAD) by the start command and the
  * tests only, this library answers those four calls on a pseudo-terminal as a real port would:
  * it keeps the line bits and reports them back. Every other call goes to the real ioctl.
+ * A pseudo-terminal also drops the parity bit from its settings, and glibc's tcsetattr then
+ * reports EINVAL; on a pseudo-terminal the settings are applied without parity, which a
+ * pseudo-terminal does not carry anyway.
  *
  * Build: gcc -shared -fPIC -o stubs/modemlines.so stubs/modemlines.c -ldl
  */
@@ -15,6 +18,7 @@
 #include <sys/ioctl.h>
 #include <sys/stat.h>
 #include <sys/sysmacros.h>
+#include <termios.h>
 
 static int modem_lines = TIOCM_DSR | TIOCM_CTS | TIOCM_CAR;
 
@@ -47,4 +51,16 @@ int ioctl(int fd, unsigned long request, ...)
     case TIOCMBIC: modem_lines &= ~*(int *)arg; return 0;
     }
     return res;
+}
+
+int tcsetattr(int fd, int actions, const struct termios *termios_p)
+{
+    static int (*real_tcsetattr)(int, int, const struct termios *);
+    struct termios settings = *termios_p;
+
+    if (!real_tcsetattr)
+        real_tcsetattr = (int (*)(int, int, const struct termios *))dlsym(RTLD_NEXT, "tcsetattr");
+    if (is_pty(fd))
+        settings.c_cflag &= ~(PARENB | PARODD);
+    return real_tcsetattr(fd, actions, &settings);
 }

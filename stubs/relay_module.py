@@ -132,16 +132,19 @@ def main():
     print("ready", args.port, flush=True)
 
     inputs = [master, sys.stdin]
-    buffer = b""
+    buffer = command = b""
     while True:
         ready = select.select(inputs, [], [], 0.05)[0]
         if sys.stdin in ready:
-            line = sys.stdin.readline()
-            if not line:
+            data = os.read(sys.stdin.fileno(), 4096)
+            if not data:
                 inputs.remove(sys.stdin)
-            elif line.split():
-                reg, value = (int(x, 0) for x in line.split())
-                module.write(reg, value)
+            command += data
+            while b"\n" in command:
+                line, command = command.split(b"\n", 1)
+                if line.split():
+                    reg, value = (int(x, 0) for x in line.split())
+                    module.write(reg, value)
         if master not in ready:
             buffer = b""                              # пауза на линии: начало нового запроса
             continue
