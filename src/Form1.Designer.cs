@@ -1034,7 +1034,7 @@ namespace QUARIRIX
             this.MaximizeBox = false;
             this.Name = "Form1";
             this.Text = "Конфигуратор модуля реле";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.Form1_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.panel9.ResumeLayout(false);
             this.panel9.PerformLayout();

@@ -53,9 +53,9 @@ namespace QUARIRIX
             return portName.Length;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Form1_Shown(object sender, EventArgs e)
         {
-            //Загрузка настроек и сценариев
+            //Загрузка настроек и сценариев: окно уже создано, поток обращается к нему через Invoke
             Main.StartThread("ApplicationInitializationThread", obj => FileIO.ApplicationInitializationThread(), null);
         }
 
@@ -246,7 +246,9 @@ namespace QUARIRIX
                     ModbusClass.ClosePort();
                     text = "Модули не найдены";
                 }
+                //Окно ожидания закрывается до сообщения о результате
                 Interface.waitScreenThreadExit.Set();
+                Interface.waitScreenThreadClose.WaitOne();
 
                 if (found.Count > 0)
                 {

@@ -236,7 +236,7 @@ namespace QUARIRIX
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Name = "Form3";
             this.Text = "Сценарии модуля";
-            this.Load += new System.EventHandler(this.Form3_Load);
+            this.Shown += new System.EventHandler(this.Form3_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -25,7 +25,8 @@ namespace QUARIRIX
             relayCheckBox = new CheckBox[] { checkBox1, checkBox2, checkBox3, checkBox4, checkBox5, checkBox6, checkBox7, checkBox8, checkBox9, checkBox10, checkBox11, checkBox12 };
         }
 
-        private void Form3_Load(object sender, EventArgs e)
+        //Окно создано: чтение первого сценария, поток обращается к окну через Invoke
+        private void Form3_Shown(object sender, EventArgs e)
         {
             comboBox1.SelectedIndex = 0;
         }

@@ -24,7 +24,7 @@ namespace QUARIRIX.Tests
             Assert.StartsWith("Модуль реле", Ui(() => Form1.SelfRef.label12.Text));
             Assert.Equal(Interface.blueColor, Ui(() => Form1.SelfRef.relayButton[2].BackColor));
             Assert.Equal(Interface.grayColor, Ui(() => Form1.SelfRef.relayButton[1].BackColor));
-            WaitFor(() => File.ReadAllLines(StartTests.SettingFile).Take(3).SequenceEqual(new[] { Port, "3", "1" }));
+            WaitFor(() => Lines(StartTests.SettingFile).Take(3).SequenceEqual(new[] { Port, "3", "1" }));
 
             Disconnect();
             Assert.Equal(String.Empty, Ui(() => Form1.SelfRef.label16.Text));

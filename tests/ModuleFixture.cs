@@ -124,13 +124,30 @@ namespace QUARIRIX.Tests
             });
         }
 
-        public static void WaitFor(Func<Boolean> condition, Int32 seconds = 5)
+        // Waits for a condition on the window (ui) or on the module through the test's own thread.
+        public static void WaitFor(Func<Boolean> condition, Int32 seconds = 5, Boolean ui = true)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!Ui(condition))
+            while (ui ? !Ui(condition) : !condition())
             {
                 Assert.True(DateTime.Now < end, "condition not reached in time");
                 Thread.Sleep(50);
+            }
+        }
+
+        // The lines of a file, read so that the program can write it meanwhile.
+        public static String[] Lines(String file)
+        {
+            try
+            {
+                using (StreamReader reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    return reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                }
+            }
+            catch (IOException)
+            {
+                return new String[0];
             }
         }
 

@@ -39,7 +39,7 @@ namespace QUARIRIX.Tests
                 Main.applicationSettingStruct.BaudRate = 2;
                 Main.applicationSettingStruct.AddressSL = 5;
             });
-            WaitFor(() => File.Exists(SettingFile) && File.ReadAllLines(SettingFile)[2] == "5");
+            WaitFor(() => Lines(SettingFile).ElementAtOrDefault(2) == "5");
             FileIO.ApplicationInitializationThread();
 
             Assert.Empty(CloseMessages());
