@@ -127,6 +127,14 @@ namespace QUARIRIX.Tests
             return runs.Skip(1).ToList();
         }
 
+        // The runs alternate between two masks; returns how much longer the first is held.
+        private static Double Ratio(List<Tuple<UInt16, Double>> runs, UInt16 first, UInt16 second)
+        {
+            Assert.True(runs.Count >= 4);
+            Assert.All(runs, r => Assert.Contains(r.Item1, new UInt16[] { first, second }));
+            return runs.Where(r => r.Item1 == first).Average(r => r.Item2) / runs.Where(r => r.Item1 == second).Average(r => r.Item2);
+        }
+
         [Fact]
         public void AnIntervalScheduleSwitchesItsRelayOnAndOffInItsRatio()
         {
@@ -135,12 +143,7 @@ namespace QUARIRIX.Tests
                 Main.scriptIntervalList.Clear();
                 Main.scriptIntervalList.Add(new Main.TaskIntervalStruct { Relay = 1, IntervalOn = 1, IntervalOnValueName = 1, IntervalOff = 500, IntervalOffValueName = 0 });
             }
-            List<Tuple<UInt16, Double>> runs = Run(0);
-
-            Assert.True(runs.Count >= 4);
-            Assert.All(runs, r => Assert.Contains(r.Item1, new UInt16[] { 0, 1 }));
-            Double ratio = runs.Where(r => r.Item1 == 1).Average(r => r.Item2) / runs.Where(r => r.Item1 == 0).Average(r => r.Item2);
-            Assert.InRange(ratio, 1.4, 2.8);
+            Assert.InRange(Ratio(Run(0), 1, 0), 1.4, 2.8);
         }
 
         [Fact]
@@ -152,12 +155,7 @@ namespace QUARIRIX.Tests
                 Main.scriptSequenceList.Add(new Main.TaskSequenceStruct { Relay = 1, DurationValue = 500, DurationValueName = 0 });
                 Main.scriptSequenceList.Add(new Main.TaskSequenceStruct { Relay = 6, DurationValue = 1, DurationValueName = 1 });
             }
-            List<Tuple<UInt16, Double>> runs = Run(2);
-
-            Assert.True(runs.Count >= 4);
-            Assert.All(runs, r => Assert.Contains(r.Item1, new UInt16[] { 1, 6 }));
-            Double ratio = runs.Where(r => r.Item1 == 6).Average(r => r.Item2) / runs.Where(r => r.Item1 == 1).Average(r => r.Item2);
-            Assert.InRange(ratio, 1.4, 2.8);
+            Assert.InRange(Ratio(Run(2), 6, 1), 1.4, 2.8);
         }
 
         [Fact]
