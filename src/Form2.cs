@@ -240,9 +240,9 @@ namespace QUARIRIX
             {
                 return;
             }
-            //Папка сценариев запоминается в настройках программы
+            //Папка сценариев запоминается в настройках программы (путь с разделителями "\\", как в Data\\...)
             String filePath;
-            if (FileIO.GetFilePath(openFileDialog1.FileName, out filePath) == true)
+            if (FileIO.GetFilePath(openFileDialog1.FileName.Replace(Path.DirectorySeparatorChar, '\\'), out filePath) == true)
             {
                 Main.SaveSetting(() => Main.applicationSettingStruct.ScriptDirectory = filePath);
             }
