@@ -107,10 +107,7 @@ namespace QUARIRIX
                     comboBox4.SelectedIndex = task.DurationValueName;
                 }
             }
-            for (int i = 0; i < relayCheckBox.Length; i++)
-            {
-                relayCheckBox[i].Checked = ((relay >> i) & 0x01) == 1;
-            }
+            Main.ShowRelayMask(relayCheckBox, relay);
         }
 
         //Добавить
@@ -134,14 +131,7 @@ namespace QUARIRIX
         //Добавление (index < 0), изменение или удаление записи сценария выбранного типа
         private void ChangeScript(Int32 index, Boolean remove)
         {
-            UInt16 relay = 0;
-            for (int i = 0; i < relayCheckBox.Length; i++)
-            {
-                if (relayCheckBox[i].Checked == true)
-                {
-                    relay |= (UInt16)(1 << i);
-                }
-            }
+            UInt16 relay = Main.RelayMask(relayCheckBox);
             Boolean res = false;
             try
             {

@@ -64,10 +64,7 @@ namespace QUARIRIX
             }
             lock (lockScript)
             {
-                for (int i = 0; i < relayCheckBox.Length; i++)
-                {
-                    relayCheckBox[i].Checked = ((relayStatus[index] >> i) & 0x01) == 1;
-                }
+                Main.ShowRelayMask(relayCheckBox, relayStatus[index]);
                 textBox1.Text = (timeLength[index] / 10.0).ToString("F1", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
@@ -82,14 +79,7 @@ namespace QUARIRIX
                 Interface.ControlsBackColorFunc(this, new Control[] { listBox1, textBox1 }, false);
                 return;
             }
-            UInt16 relay = 0;
-            for (int i = 0; i < relayCheckBox.Length; i++)
-            {
-                if (relayCheckBox[i].Checked == true)
-                {
-                    relay |= (UInt16)(1 << i);
-                }
-            }
+            UInt16 relay = Main.RelayMask(relayCheckBox);
             UInt16[] relayScript, timeScript;
             lock (lockScript)
             {

@@ -99,5 +99,28 @@ namespace QUARIRIX
         {
             return value * new Double[] { 1, 1000, 60000, 3600000 }[valueName];
         }
+
+        //Маска реле из флажков реле 1..12
+        public static UInt16 RelayMask(CheckBox[] relayCheckBox)
+        {
+            UInt16 relay = 0;
+            for (int i = 0; i < relayCheckBox.Length; i++)
+            {
+                if (relayCheckBox[i].Checked == true)
+                {
+                    relay |= (UInt16)(1 << i);
+                }
+            }
+            return relay;
+        }
+
+        //Флажки реле 1..12 по маске
+        public static void ShowRelayMask(CheckBox[] relayCheckBox, UInt16 relay)
+        {
+            for (int i = 0; i < relayCheckBox.Length; i++)
+            {
+                relayCheckBox[i].Checked = ((relay >> i) & 0x01) == 1;
+            }
+        }
     }
 }
