@@ -1082,6 +1082,7 @@ namespace QUARIRIX
                 {
                     // Сигнал потоку окончания отображения прогресс бара
                     Interface.waitScreenThreadExit.Set();
+                    Interface.waitScreenThreadClose.WaitOne();
                     // Сообщение об ошибках
                     Interface.MessageBoxFunc(Form2.SelfRef, "Загружен пустой сценарий", "Внимание");
                 }
@@ -1126,6 +1127,7 @@ namespace QUARIRIX
                 {
                     // Сигнал потоку окончания отображения прогресс бара
                     Interface.waitScreenThreadExit.Set();
+                    Interface.waitScreenThreadClose.WaitOne();
                     // Сообщение об ошибках
                     Interface.MessageBoxFunc(Form2.SelfRef, "Загружен пустой сценарий", "Внимание");
                 }
@@ -1170,6 +1172,7 @@ namespace QUARIRIX
                 {
                     // Сигнал потоку окончания отображения прогресс бара
                     Interface.waitScreenThreadExit.Set();
+                    Interface.waitScreenThreadClose.WaitOne();
                     // Сообщение об ошибках
                     Interface.MessageBoxFunc(Form2.SelfRef, "Загружен пустой сценарий", "Внимание");
                 }
@@ -1180,6 +1183,7 @@ namespace QUARIRIX
             {
                 // Сигнал потоку окончания отображения прогресс бара
                 Interface.waitScreenThreadExit.Set();
+                Interface.waitScreenThreadClose.WaitOne();
                 // Сообщение об ошибках
                 Interface.MessageBoxFunc(Form2.SelfRef, "Ошибка загрузки содержимого сценария", "Внимание");
                 // Сигнал потоку окончания работы

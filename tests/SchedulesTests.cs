@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using QUARIRIX;
 using Xunit;
 using static QUARIRIX.Tests.ModuleFixture;
@@ -97,6 +98,19 @@ namespace QUARIRIX.Tests
             {
                 Assert.Equal(2, Main.applicationSettingStruct.ScriptType);
             }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AFileTheReadersRefuseIsReportedAndTheWaitWindowCloses()
+        {
+            String file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "hello", "world" });
+            Form2 form2 = OpenForm2();
+            FileIO.ReadScriptThread(file);
+
+            WaitMessage("Внимание");
+            WaitFor(() => !Application.OpenForms.OfType<Form7>().Any() && form2.Enabled);
             File.Delete(file);
         }
 
