@@ -527,15 +527,14 @@ namespace QUARIRIX
                             i = taskIntervalStruct.IntervalOn;
                             break;
                         case 1:
-                            // The uint product wraps without a check. A large value can wrap into
-                            // the allowed range and pass.
-                            i = taskIntervalStruct.IntervalOn * 1000;
+                            // checked: an overflowing product throws, so the file is refused.
+                            i = checked(taskIntervalStruct.IntervalOn * 1000);
                             break;
                         case 2:
-                            i = taskIntervalStruct.IntervalOn * 60 * 1000;
+                            i = checked(taskIntervalStruct.IntervalOn * 60 * 1000);
                             break;
                         case 3:
-                            i = taskIntervalStruct.IntervalOn * 60 * 60 * 1000;
+                            i = checked(taskIntervalStruct.IntervalOn * 60 * 60 * 1000);
                             break;
                     }
                     // Each interval must lie between 500 ms and 24 h (86400000 ms), inclusive.
@@ -557,13 +556,13 @@ namespace QUARIRIX
                             i = taskIntervalStruct.IntervalOff;
                             break;
                         case 1:
-                            i = taskIntervalStruct.IntervalOff * 1000;
+                            i = checked(taskIntervalStruct.IntervalOff * 1000);
                             break;
                         case 2:
-                            i = taskIntervalStruct.IntervalOff * 60 * 1000;
+                            i = checked(taskIntervalStruct.IntervalOff * 60 * 1000);
                             break;
                         case 3:
-                            i = taskIntervalStruct.IntervalOff * 60 * 60 * 1000;
+                            i = checked(taskIntervalStruct.IntervalOff * 60 * 60 * 1000);
                             break;
                     }
                     if (i < 500 || i > 86400000)
@@ -785,14 +784,14 @@ namespace QUARIRIX
                             i = taskSequenceStruct.DurationValue;
                             break;
                         case 1:
-                            // The uint product wraps without a check, as in the interval reader.
-                            i = taskSequenceStruct.DurationValue * 1000;
+                            // checked, as in the interval reader: an overflow refuses the file.
+                            i = checked(taskSequenceStruct.DurationValue * 1000);
                             break;
                         case 2:
-                            i = taskSequenceStruct.DurationValue * 60 * 1000;
+                            i = checked(taskSequenceStruct.DurationValue * 60 * 1000);
                             break;
                         case 3:
-                            i = taskSequenceStruct.DurationValue * 60 * 60 * 1000;
+                            i = checked(taskSequenceStruct.DurationValue * 60 * 60 * 1000);
                             break;
                         default:
                             throw new Exception();
@@ -917,6 +916,8 @@ namespace QUARIRIX
             }
             else
             {
+                // Недопустимый файл заменяется пустым сценарием
+                scriptIntervalList.Clear();
                 // Перезапись файла сценария
                 if (FileIO.WriteScriptInterval(AppDomain.CurrentDomain.BaseDirectory + "Data\\script_interval.dat", scriptIntervalList) != 0)
                 {
@@ -938,6 +939,8 @@ namespace QUARIRIX
             }
             else
             {
+                // Недопустимый файл заменяется пустым сценарием
+                scriptTimeList.Clear();
                 // Перезапись файла сценария
                 if (FileIO.WriteScriptTime(AppDomain.CurrentDomain.BaseDirectory + "Data\\script_time.dat", scriptTimeList) != 0)
                 {
@@ -959,6 +962,8 @@ namespace QUARIRIX
             }
             else
             {
+                // Недопустимый файл заменяется пустым сценарием
+                scriptSequenceList.Clear();
                 // Перезапись файла сценария
                 if (FileIO.WriteScriptSequence(AppDomain.CurrentDomain.BaseDirectory + "Data\\script_sequence.dat", scriptSequenceList) != 0)
                 {

@@ -38,6 +38,8 @@ namespace QUARIRIX
 
         //Событие устанавливает цвет блока контролов и возвращает его в исходное состояние через промежуток времени
         public static ManualResetEvent controlsBackColorThreadClose = new ManualResetEvent(true);
+        //Число запущенных потоков подсветки, защищено блокировкой controlsBackColorThreadClose
+        private static Int32 controlsBackColorThreadCount = 0;
 
         public static float progressBarValue = 0;  //Значение ProgressBar
         public static object lockProgressBarValue = new object(); //Ресурс защиты от конкурентного доступа к progressBarValue
@@ -164,14 +166,18 @@ namespace QUARIRIX
             Thread t = new Thread(ControlsBackColorThread);
             t.IsBackground = true;
             t.Name = "ControlsBackColorThread";
+            lock (controlsBackColorThreadClose)
+            {
+                controlsBackColorThreadCount++;
+                controlsBackColorThreadClose.Reset();
+            }
             t.Start(stt);   
         }
         public static void ControlsBackColorThread(Object obj)
         {
-            // controlsBackColorThreadClose stays reset while any highlight thread runs, so
-            // StopAllThread waits for the colour to be restored. With overlapping highlights the
-            // first thread to finish sets it again.
-            controlsBackColorThreadClose.Reset();
+            // controlsBackColorThreadClose is reset before the thread starts and stays reset while
+            // any highlight thread runs, so StopAllThread waits for the colour to be restored. The
+            // last thread to finish sets it again.
 
             ControlsBackColorStruct stt = ((ControlsBackColorStruct)obj);
 
@@ -184,7 +190,13 @@ namespace QUARIRIX
             Main.allThreadExit.WaitOne(stt.TimeSpan);
             Form1.SelfRef.BeginInvoke(new ControlsBackColorDelegate(ControlsBackColorInterface), new Object[] { stt.Form, stt.Controls, stt.DefaultBackColor }).AsyncWaitHandle.WaitOne(asyncTimeWait);
 
-            controlsBackColorThreadClose.Set();
+            lock (controlsBackColorThreadClose)
+            {
+                if (--controlsBackColorThreadCount == 0)
+                {
+                    controlsBackColorThreadClose.Set();
+                }
+            }
         }
 
         //События для блокировки основной формы запущенной в главном потоке
@@ -1053,7 +1065,7 @@ namespace QUARIRIX
             else
             {
                 // The selection is saved and restored around the rebuild so refreshing a script
-                // keeps the user's row. This assumes the list does not get shorter past that row.
+                // keeps the user's row, or the last row when the list got shorter past it.
                 Int32 selectedIndex = Form3.SelfRef.listBox1.SelectedIndex;
 
                 Form3.SelfRef.listBox1.Items.Clear();
@@ -1063,7 +1075,7 @@ namespace QUARIRIX
                 {
                     Form3.SelfRef.listBox1.Items.Add((i + 1).ToString(CultureInfo.InvariantCulture) + "|" + FormatToBinary(relayStatus[i]) + " |" + (timeLength[i] / 10.0).ToString("F1", CultureInfo.InvariantCulture) + " c");
                 }
-                Form3.SelfRef.listBox1.SelectedIndex = selectedIndex;
+                Form3.SelfRef.listBox1.SelectedIndex = Math.Min(selectedIndex, Form3.SelfRef.listBox1.Items.Count - 1);
             }
         }
 

@@ -186,6 +186,7 @@ namespace QUARIRIX
                 serialPort.ReadBufferSize = 2048;
                 serialPort.WriteBufferSize = 1024;
                 serialPort.Handshake = Handshake.None;
+                serialPort.DataReceived -= new SerialDataReceivedEventHandler(ModbusClass.serialPort_DataReceived);
                 serialPort.DataReceived += new SerialDataReceivedEventHandler(ModbusClass.serialPort_DataReceived);
                 serialPort.Open();
                 // Clears bytes left from before opening so they are not merged into the first
@@ -261,8 +262,8 @@ namespace QUARIRIX
 
             lock (lockBufferRead)
             {
-                // The whole accumulated buffer is copied out so the checks below can run without
-                // holding the lock.
+                // The accumulated buffer is copied, checked and stored under the lock, so a send
+                // that clears it and resets the events meanwhile gets no stale frame or signal.
                 if (Concat(ModbusClass.bufferRead, buffer, out bufferRead))
                 {
                     buffer = new byte[bufferRead.Length];
@@ -275,120 +276,81 @@ namespace QUARIRIX
                 {
                     return;
                 }
-            }
 
-            if (buffer.Length >= 2)
-            {
+                if (buffer.Length >= 2)
+                {
 #region Определение приёма посылки
 
-                // buffer[1] is the function code. The frame length depends on it.
-                switch (buffer[1])
-                {
-                    case 0x03: //Read holding registers
+                    // buffer[1] is the function code. The frame length depends on it.
+                    switch (buffer[1])
+                    {
+                        case 0x03: //Read holding registers
 
-                        if (buffer.Length >= 3)
-                        {
-                            Byte countByte = buffer[2];
-
-                            // A 0x03 reply is address, function, byte count, data, then 2 CRC
-                            // bytes. For example, countByte = 4 needs 9 bytes, and the CRC covers
-                            // the first 7.
-                            if (buffer.Length >= countByte + 5)
+                            if (buffer.Length >= 3)
                             {
-                                Byte[] messageForCRC = new Byte[countByte + 3];
-                                Byte[] crc;
+                                Byte countByte = buffer[2];
 
-                                for (int i = 0; i < countByte + 3; i++)
+                                // A 0x03 reply is address, function, byte count, data, then 2 CRC
+                                // bytes. For example, countByte = 4 needs 9 bytes, and the CRC covers
+                                // the first 7.
+                                if (buffer.Length >= countByte + 5)
                                 {
-                                    messageForCRC[i] = buffer[i];
-                                }
+                                    Byte[] messageForCRC = new Byte[countByte + 3];
+                                    Byte[] crc;
 
-                                crc = GetCRC(messageForCRC);
-
-                                if (buffer[countByte + 3] == crc[0] && buffer[countByte + 4] == crc[1])
-                                {
-                                    lock (lockBufferRead)
+                                    for (int i = 0; i < countByte + 3; i++)
                                     {
-                                        // Only the frame itself is kept, so any extra trailing
-                                        // bytes are dropped.
-                                        bufferRead = new Byte[countByte + 5];
-                                        for (int i = 0; i < countByte + 5; i++)
+                                        messageForCRC[i] = buffer[i];
+                                    }
+
+                                    crc = GetCRC(messageForCRC);
+
+                                    if (buffer[countByte + 3] == crc[0] && buffer[countByte + 4] == crc[1])
+                                    {
+                                        lock (lockBufferRead)
                                         {
-                                            bufferRead[i] = buffer[i];
-                                        }                                        
+                                            // Only the frame itself is kept, so any extra trailing
+                                            // bytes are dropped.
+                                            bufferRead = new Byte[countByte + 5];
+                                            for (int i = 0; i < countByte + 5; i++)
+                                            {
+                                                bufferRead[i] = buffer[i];
+                                            }                                        
+                                        }
+                                        newAnswer.Set();
+                                        return;
                                     }
-                                    newAnswer.Set();
-                                    return;
-                                }
-                                else
-                                {
-                                    errorAnswer.Set();
-                                    return;
-                                }
-                            }
-                        }                     
-                        break;
-
-                    case 0x06: //Force single register                    
-                    case 0x10: //Preset multiple registers
-                        // 0x06 and 0x10 replies are always 8 bytes: 6 bytes of header and value,
-                        // then the CRC.
-                        if (buffer.Length >= 8)
-                        {
-                            Byte[] messageForCRC = new Byte[6];
-                            Byte[] crc;
-
-                            for (int i = 0; i < 6; i++)
-                            {
-                                messageForCRC[i] = buffer[i];
-                            }
-
-                            crc = GetCRC(messageForCRC);
-
-                            if (buffer[6] == crc[0] && buffer[7] == crc[1])
-                            {
-                                lock (lockBufferRead)
-                                {
-                                    bufferRead = new Byte[8];
-                                    for (int i = 0; i < 8; i++)
+                                    else
                                     {
-                                        bufferRead[i] = buffer[i];
+                                        errorAnswer.Set();
+                                        return;
                                     }
                                 }
-                                newAnswer.Set();
-                                return;
-                            }
-                            else
+                            }                     
+                            break;
+
+                        case 0x06: //Force single register                    
+                        case 0x10: //Preset multiple registers
+                            // 0x06 and 0x10 replies are always 8 bytes: 6 bytes of header and value,
+                            // then the CRC.
+                            if (buffer.Length >= 8)
                             {
-                                errorAnswer.Set();
-                                return;
-                            }                            
-                        }
-                        break;
-                    default:
-                        // A set high bit marks an exception reply, which is 5 bytes: address,
-                        // code, exception code and CRC. It still counts as a new answer, and the
-                        // caller checks bit 0x80 in response[1].
-                        if ((buffer[1] & 0x80) == 0x80) //Error
-                        {
-                            if (buffer.Length >= 5)
-                            {
-                                Byte[] messageForCRC = new Byte[3];
+                                Byte[] messageForCRC = new Byte[6];
                                 Byte[] crc;
 
-                                for (int i = 0; i < 3; i++)
+                                for (int i = 0; i < 6; i++)
                                 {
                                     messageForCRC[i] = buffer[i];
                                 }
 
                                 crc = GetCRC(messageForCRC);
 
-                                if (buffer[3] == crc[0] && buffer[4] == crc[1])
+                                if (buffer[6] == crc[0] && buffer[7] == crc[1])
                                 {
                                     lock (lockBufferRead)
                                     {
-                                        bufferRead = new Byte[5];
-                                        for (int i = 0; i < 5; i++)
+                                        bufferRead = new Byte[8];
+                                        for (int i = 0; i < 8; i++)
                                         {
                                             bufferRead[i] = buffer[i];
                                         }
@@ -400,18 +362,57 @@ namespace QUARIRIX
                                 {
                                     errorAnswer.Set();
                                     return;
+                                }                            
+                            }
+                            break;
+                        default:
+                            // A set high bit marks an exception reply, which is 5 bytes: address,
+                            // code, exception code and CRC. It still counts as a new answer, and the
+                            // caller checks bit 0x80 in response[1].
+                            if ((buffer[1] & 0x80) == 0x80) //Error
+                            {
+                                if (buffer.Length >= 5)
+                                {
+                                    Byte[] messageForCRC = new Byte[3];
+                                    Byte[] crc;
+
+                                    for (int i = 0; i < 3; i++)
+                                    {
+                                        messageForCRC[i] = buffer[i];
+                                    }
+
+                                    crc = GetCRC(messageForCRC);
+
+                                    if (buffer[3] == crc[0] && buffer[4] == crc[1])
+                                    {
+                                        lock (lockBufferRead)
+                                        {
+                                            bufferRead = new Byte[5];
+                                            for (int i = 0; i < 5; i++)
+                                            {
+                                                bufferRead[i] = buffer[i];
+                                            }
+                                        }
+                                        newAnswer.Set();
+                                        return;
+                                    }
+                                    else
+                                    {
+                                        errorAnswer.Set();
+                                        return;
+                                    }
                                 }
                             }
-                        }
-                        else
-                        {
-                            // Any other function code fails the exchange straight away, without
-                            // waiting for more bytes.
-                            errorAnswer.Set();
-                        }
-                        break;
-                } 
+                            else
+                            {
+                                // Any other function code fails the exchange straight away, without
+                                // waiting for more bytes.
+                                errorAnswer.Set();
+                            }
+                            break;
+                    } 
 #endregion
+                }
             }
         }
 
@@ -431,10 +432,10 @@ namespace QUARIRIX
 
                 // Resetting and clearing before the write keeps a late reply to an earlier request
                 // from being taken as the reply to this one.
-                newAnswer.Reset();
-                errorAnswer.Reset();
                 lock (lockBufferRead)
                 {
+                    newAnswer.Reset();
+                    errorAnswer.Reset();
                     bufferRead = null;
                 }
                 try

@@ -6,7 +6,7 @@ namespace QUARIRIX
 	/// <summary>
 	/// Wraps each holding register of the relay module in a get or set call. Every method returns a
 	/// byte status: 0 on success, 5 for a short or mismatched reply, 6 to 9 for device exception
-	/// codes 1 to 4, 10 for an out-of-range value, and any other value straight from DataSendPort.
+	/// codes 1 to 4 and 5 for any other, 10 for an out-of-range value, and any other value straight from DataSendPort.
 	/// </summary>
 	public static class QUARIRIXClass
 	{
@@ -75,8 +75,7 @@ namespace QUARIRIX
 				if (dataRec.Length >= 3)
 				{
 					// An exception reply carries an error code in byte 2. A code outside 1..4
-					// matches no case and falls through to the final return, which then gives 0
-					// with the struct left unfilled.
+					// is taken as a mismatched reply and gives 5.
 					if ((dataRec[1] & 0x80) == 0x80)				 								// Ответ является ошибкой
 					{ 		
 						switch (dataRec[2])
@@ -90,6 +89,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}		
+						return 5;
 					}
 					else
 					{
@@ -101,7 +101,7 @@ namespace QUARIRIX
 							deviceInfoStruct.SoftwareVersion = dataRec[5].ToString(CultureInfo.InvariantCulture) + "." + dataRec[6].ToString("00", CultureInfo.InvariantCulture) + "." + ((dataRec[3] << 8) + dataRec[4]).ToString("0000", CultureInfo.InvariantCulture);
 							// Date bytes are day, month, then a two-byte year, printed as
 							// dd.MM.yyyy.
-							deviceInfoStruct.SoftwareDate = dataRec[8].ToString("00", CultureInfo.InvariantCulture) + "." + dataRec[7].ToString("00", CultureInfo.InvariantCulture) + "." + ((dataRec[9] << 8) + dataRec[10]).ToString("0000", CultureInfo.InvariantCulture);
+							deviceInfoStruct.SoftwareDate = dataRec[7].ToString("00", CultureInfo.InvariantCulture) + "." + dataRec[8].ToString("00", CultureInfo.InvariantCulture) + "." + ((dataRec[9] << 8) + dataRec[10]).ToString("0000", CultureInfo.InvariantCulture);
 							deviceInfoStruct.Modification = ((dataRec[11] << 8) + dataRec[12]);
 							if (deviceInfoStruct.Modification != 3)						// Прибор является не QUARIRIX, значит устройство отвечающее по данному адресу не является QUARIRIX
 							{
@@ -168,6 +168,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -220,6 +221,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -268,6 +270,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -318,6 +321,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -378,6 +382,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -429,6 +434,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -478,6 +484,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -559,6 +566,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -605,6 +613,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -659,6 +668,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -706,6 +716,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -755,6 +766,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -804,6 +816,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -854,6 +867,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -908,6 +922,7 @@ namespace QUARIRIX
 						{
 							return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -964,6 +979,7 @@ namespace QUARIRIX
 						{
 							return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1016,6 +1032,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1082,6 +1099,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1128,6 +1146,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1174,6 +1193,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1229,6 +1249,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1287,6 +1308,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1342,6 +1364,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1406,6 +1429,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1470,6 +1494,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{
@@ -1516,6 +1541,7 @@ namespace QUARIRIX
 							case 4:
 								return 9;
 						}
+						return 5;
 					}
 					else
 					{

@@ -9,8 +9,9 @@ counts relay switches, sets fault bits at the switch limit, follows a new addres
 and clears the counters on service command 1. It runs no scripts and no timers: a line
 "REGISTER VALUE" on standard input sets a register, as the module's own scripts and timers would.
 A request sent at a speed other than the module's baud index is not answered, as on a real line.
+With --busy it answers every request with exception 6, as a module busy with its own work.
 
-    python3 stubs/relay_module.py [--port /dev/ttyUSB9] [--address 1] [--error-count 0]
+    python3 stubs/relay_module.py [--port /dev/ttyUSB9] [--address 1] [--error-count 0] [--busy]
 """
 import argparse
 import atexit
@@ -44,10 +45,11 @@ class Module:
         for i in range(6):
             r[68 + i] = (name[2 * i] << 8) | name[2 * i + 1]
         r[75] = args.error_count
-        r[94], r[95], r[96], r[97] = 258, 0x0105, 0x030F, 2024   # сборка, версия 1.05, 15.03.2024
+        r[94], r[95], r[96], r[97] = 258, 0x0105, 0x0F03, 2024   # сборка, версия 1.05, 15.03.2024
         r[98] = args.modification
         r[99], r[100] = args.serial >> 16, args.serial & 0xFFFF
         r[101], r[102] = args.address, args.baud
+        self.busy = args.busy
 
     def write(self, reg, value):
         """Writes one register; returns an exception code or 0."""
@@ -71,6 +73,8 @@ class Module:
         address, function = frame[0], frame[1]
         if address != self.reg[101]:
             return None
+        if self.busy:
+            return self.error(address, function, 6)
         start = (frame[2] << 8) | frame[3]
         if function == 0x03:
             count = (frame[4] << 8) | frame[5]
@@ -119,6 +123,7 @@ def main():
     parser.add_argument("--name", default="Модуль реле")
     parser.add_argument("--switch-limit", type=int, default=100000)
     parser.add_argument("--modification", type=int, default=3)
+    parser.add_argument("--busy", action="store_true")
     args = parser.parse_args()
 
     module = Module(args)

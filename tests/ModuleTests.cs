@@ -83,6 +83,22 @@ namespace QUARIRIX.Tests
             Assert.Equal(0, QUARIRIXClass.GetPWM(out state, out init, out prescaler, out resolution, out time, out initPrescaler, out initResolution, out initTime));
             Assert.True(resolution >= 4095);
 
+            // An exception code outside 1..4 (6, module busy) is no success.
+            ModbusClass.ClosePort();
+            System.Diagnostics.Process busy = StartStub("/dev/ttyUSB8", "--busy");
+            try
+            {
+                Assert.True(ModbusClass.OpenPort("/dev/ttyUSB8", 19200));
+                QUARIRIXClass.DeviceStruct d;
+                Assert.Equal(5, QUARIRIXClass.GetDeviceInfo(out d));
+            }
+            finally
+            {
+                ModbusClass.ClosePort();
+                busy.Kill();
+            }
+            Assert.True(ModbusClass.OpenPort(Port, 19200));
+
             QUARIRIXClass.addressSL = 9;
             UInt16 status;
             Assert.Equal(4, QUARIRIXClass.GetRelayStatus(out status));
