@@ -33,18 +33,29 @@ namespace QUARIRIX.Tests
             Assert.Equal(1, d.AddressSL);
             Assert.Equal(3, d.BaudRate);
 
+            Assert.Equal(11, DeviceInfoOnOtherModule("--modification", "2"));
+        }
+
+        // GetDeviceInfo against a second stand-in on /dev/ttyUSB8 started with the given options;
+        // the port is then opened on the first stand-in again.
+        private static Byte DeviceInfoOnOtherModule(params String[] options)
+        {
             ModbusClass.ClosePort();
-            System.Diagnostics.Process other = StartStub("/dev/ttyUSB8", "--modification", "2");
+            System.Diagnostics.Process other = StartStub("/dev/ttyUSB8", options);
+            Byte result;
             try
             {
                 Assert.True(ModbusClass.OpenPort("/dev/ttyUSB8", 19200));
-                Assert.Equal(11, QUARIRIXClass.GetDeviceInfo(out d));
+                QUARIRIXClass.DeviceStruct d;
+                result = QUARIRIXClass.GetDeviceInfo(out d);
             }
             finally
             {
                 ModbusClass.ClosePort();
                 other.Kill();
             }
+            Assert.True(ModbusClass.OpenPort(Port, 19200));
+            return result;
         }
 
         [Fact]
@@ -84,20 +95,7 @@ namespace QUARIRIX.Tests
             Assert.True(resolution >= 4095);
 
             // An exception code outside 1..4 (6, module busy) is no success.
-            ModbusClass.ClosePort();
-            System.Diagnostics.Process busy = StartStub("/dev/ttyUSB8", "--busy");
-            try
-            {
-                Assert.True(ModbusClass.OpenPort("/dev/ttyUSB8", 19200));
-                QUARIRIXClass.DeviceStruct d;
-                Assert.Equal(5, QUARIRIXClass.GetDeviceInfo(out d));
-            }
-            finally
-            {
-                ModbusClass.ClosePort();
-                busy.Kill();
-            }
-            Assert.True(ModbusClass.OpenPort(Port, 19200));
+            Assert.Equal(5, DeviceInfoOnOtherModule("--busy"));
 
             QUARIRIXClass.addressSL = 9;
             UInt16 status;
