@@ -9,7 +9,7 @@ using static QUARIRIX.Tests.ModuleFixture;
 
 namespace QUARIRIX.Tests
 {
-    // Jobs 2, 3, 4, 16 and 17: the main window.
+    // The main window.
     [Collection("module")]
     public class MainWindowTests
     {

@@ -76,7 +76,7 @@ namespace QUARIRIX.Tests
             Thread.Sleep(300);
         }
 
-        // A fresh main window after the last one closed (jobs 13 and 16 close it).
+        // A fresh main window after a test closed the last one.
         public static void StartForm()
         {
             if (Form1.SelfRef != null && !Form1.SelfRef.IsDisposed)

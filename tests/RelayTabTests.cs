@@ -6,7 +6,7 @@ using static QUARIRIX.Tests.ModuleFixture;
 
 namespace QUARIRIX.Tests
 {
-    // Jobs 5, 6 and 7: the relay tab.
+    // The relay tab.
     [Collection("module")]
     public class RelayTabTests : IDisposable
     {

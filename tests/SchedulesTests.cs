@@ -10,7 +10,7 @@ using static QUARIRIX.Tests.ModuleFixture;
 
 namespace QUARIRIX.Tests
 {
-    // Jobs 14 and 15: the PC schedules window and running a schedule.
+    // The PC schedules window and running a schedule.
     [Collection("module")]
     public class SchedulesTests : IDisposable
     {

@@ -5,7 +5,7 @@ using static QUARIRIX.Tests.ModuleFixture;
 
 namespace QUARIRIX.Tests
 {
-    // Job 10: the module's scripts window.
+    // The module's scripts window.
     [Collection("module")]
     public class ScriptsWindowTests
     {

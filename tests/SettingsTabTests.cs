@@ -7,7 +7,7 @@ using static QUARIRIX.Tests.ModuleFixture;
 
 namespace QUARIRIX.Tests
 {
-    // Jobs 8, 9, 11, 12 and 13: the module settings, event actions, PWM and watchdog tabs.
+    // The module settings, event actions, PWM and watchdog tabs.
     [Collection("module")]
     public class SettingsTabTests : IDisposable
     {

@@ -7,7 +7,7 @@ using static QUARIRIX.Tests.ModuleFixture;
 
 namespace QUARIRIX.Tests
 {
-    // Job 1: settings and schedules at the start, through FileIO's own entry.
+    // Settings and schedules at the start, through FileIO's own entry.
     [Collection("module")]
     public class StartTests
     {
