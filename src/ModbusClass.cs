@@ -504,8 +504,8 @@ namespace QUARIRIX
                 messageReturn[i] = message[i];                    
             }
 
-            messageReturn[6] = Convert.ToByte(crc[0]);
-            messageReturn[7] = Convert.ToByte(crc[1]);
+            messageReturn[6] = crc[0];
+            messageReturn[7] = crc[1];
 
             return messageReturn;            
         }
@@ -532,8 +532,8 @@ namespace QUARIRIX
                 messageReturn[i] = message[i];
             }
 
-            messageReturn[6] = Convert.ToByte(crc[0]);
-            messageReturn[7] = Convert.ToByte(crc[1]);
+            messageReturn[6] = crc[0];
+            messageReturn[7] = crc[1];
 
             return messageReturn;            
         }
@@ -565,8 +565,8 @@ namespace QUARIRIX
             {
                 messageReturn[i] = message[i];
             }
-            messageReturn[7 + data.Length] = Convert.ToByte(crc[0]);
-            messageReturn[8 + data.Length] = Convert.ToByte(crc[1]);
+            messageReturn[7 + data.Length] = crc[0];
+            messageReturn[8 + data.Length] = crc[1];
 
             return messageReturn;            
         }
