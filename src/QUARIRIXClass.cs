@@ -69,7 +69,7 @@ namespace QUARIRIX
 			deviceInfoStruct = new DeviceStruct();
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)94, (UInt16)9), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 94, 9), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -150,7 +150,7 @@ namespace QUARIRIX
  			relaySwitch = new Int64[12];
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)1, (UInt16)24), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 1, 24), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -203,7 +203,7 @@ namespace QUARIRIX
 			relayStatus = 0;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)0, (UInt16)1), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 0, 1), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -247,7 +247,7 @@ namespace QUARIRIX
 		/// </summary>
 		public static byte GetRelayInfo(out UInt16 relayInfo, out Int64 relaySwitchMaxValue)
 		{
-			Byte[] dataSend = ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)25, (UInt16)3);
+			Byte[] dataSend = ModbusClass.READ_HOLDING_REGISTERS(addressSL, 25, 3);
 			relayInfo = 0;
 			relaySwitchMaxValue = 0;
 
@@ -303,7 +303,7 @@ namespace QUARIRIX
 			scriptNumberForDeviceOn = scriptNumberForError = scriptNumberForCommand = 0;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)28, (UInt16)1), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 28, 1), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -364,7 +364,7 @@ namespace QUARIRIX
 			}
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)(29 + scriptNumber * 10), (UInt16)10), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)(29 + scriptNumber * 10), 10), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -416,7 +416,7 @@ namespace QUARIRIX
 			relayStateForDeviceOn = relayStateForError = 0;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)59, (UInt16)2), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 59, 2), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -465,15 +465,14 @@ namespace QUARIRIX
 			pwmResolution = pwmInitResolution = pwmTime = pwmInitTime = 0;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)61, (UInt16)7), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 61, 7), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
 				{
 					if ((dataRec[1] & 0x80) == 0x80)				 								// Ответ является ошибкой
 					{
-						Byte errorNumber = dataRec[2];
-						switch (errorNumber)
+						switch (dataRec[2])
 						{
 							case 1:
 								return 6;
@@ -548,7 +547,7 @@ namespace QUARIRIX
 			name = string.Empty;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)68, (UInt16)6), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 68, 6), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -595,7 +594,7 @@ namespace QUARIRIX
 			time = 0;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)74, (UInt16)1), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 74, 1), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -650,7 +649,7 @@ namespace QUARIRIX
 			count = 0;
 
 			Byte[] dataRec;
-			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, (UInt16)75, (UInt16)1), out dataRec);
+			Byte commandResult = ModbusClass.DataSendPort(ModbusClass.READ_HOLDING_REGISTERS(addressSL, 75, 1), out dataRec);
 			if (commandResult == 0)
 			{
 				if (dataRec.Length >= 3)
@@ -745,7 +744,7 @@ namespace QUARIRIX
 		public static byte Reset()
 		{
 			byte[] data = new Byte[] { 0, 1 };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)103, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 103, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -794,8 +793,8 @@ namespace QUARIRIX
 		/// </summary>
 		public static byte SetBaudRate(Byte value)
 		{
-			Byte[] data = new Byte[] { (Byte)0, value };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)102, data);
+			Byte[] data = new Byte[] { 0, value };
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 102, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -845,8 +844,8 @@ namespace QUARIRIX
 		/// </summary>
 		public static byte SetAddressSL(Byte value)
 		{
-			Byte[] data = new Byte[] { (Byte)0, value };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)101, data);
+			Byte[] data = new Byte[] { 0, value };
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 101, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -896,7 +895,7 @@ namespace QUARIRIX
 		public static byte WriteSerialNumber(UInt32 serialNumber)
 		{
 			Byte[] data = new Byte[] { (Byte)((serialNumber & 0xFF000000) >> 24), (Byte)((serialNumber & 0x00FF0000) >> 16), (Byte)((serialNumber & 0x0000FF00) >> 8), (Byte)(serialNumber & 0x000000FF) };
-			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, (UInt16)99, 2, data);
+			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, 99, 2, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -953,7 +952,7 @@ namespace QUARIRIX
 		public static byte ServiceCommand(UInt16 command)
 		{
 			Byte[] data = new Byte[2] { (Byte)((command & 0xFF00) >> 8), (Byte)(command & 0xFF) };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)104, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 104, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1011,7 +1010,7 @@ namespace QUARIRIX
 		public static byte SetActionByEvent(DeviceAction actionForDeviceOn, Byte scriptNumberForDeviceOn, DeviceAction actionForError, Byte scriptNumberForError, Byte scriptNumberForCommand)
 		{
 			Byte[] data = new Byte[2] { scriptNumberForCommand, (Byte)(((byte)actionForDeviceOn & 0x03) + ((scriptNumberForDeviceOn & 0x03) << 2) + (((byte)actionForError & 0x03) << 4) + ((scriptNumberForError & 0x03) << 6)) };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)28, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 28, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1125,7 +1124,7 @@ namespace QUARIRIX
 		public static byte SetRelayStateForDeviceOn(UInt16 relayStateForDeviceOn)
 		{
 			Byte[] data = new Byte[] { (Byte)((relayStateForDeviceOn & 0xFF00) >> 8), (Byte)(relayStateForDeviceOn & 0xFF) };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)59, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 59, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1172,7 +1171,7 @@ namespace QUARIRIX
 		public static byte SetRelayStateForError(UInt16 relayStateForError)
 		{
 			Byte[] data = new Byte[] { (Byte)((relayStateForError & 0xFF00) >> 8), (Byte)(relayStateForError & 0xFF) };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)60, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 60, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1227,7 +1226,7 @@ namespace QUARIRIX
 			}
 
 			Byte[] data = new Byte[] { 0, (Byte)((pwmState & 0x01) + ((pwmInitValue & 0x01) << 1)) };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)61, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 61, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1237,8 +1236,7 @@ namespace QUARIRIX
 				{
 					if ((dataRec[1] & 0x80) == 0x80)				 								// Ответ является ошибкой
 					{
-						Byte errorNumber = dataRec[2];
-						switch (errorNumber)
+						switch (dataRec[2])
 						{
 							case 1:
 								return 6;
@@ -1286,7 +1284,7 @@ namespace QUARIRIX
 			// The prescaler takes the low byte of register 62 with a zero high byte, followed by
 			// resolution and time big-endian in 63 and 64.
 			Byte[] data = new Byte[] { 0, (Byte)(pwmPrescaler & 0x07), (Byte)((pwmResolution & 0xFF00) >> 8), (Byte)(pwmResolution & 0xFF), (Byte)((pwmTime & 0xFF00) >> 8), (Byte)(pwmTime & 0xFF) };
-			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, (UInt16)62, (UInt16)3, data);
+			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, 62, 3, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1296,8 +1294,7 @@ namespace QUARIRIX
 				{
 					if ((dataRec[1] & 0x80) == 0x80)				 								// Ответ является ошибкой
 					{
-						Byte errorNumber = dataRec[2];
-						switch (errorNumber)
+						switch (dataRec[2])
 						{
 							case 1:
 								return 6;
@@ -1342,7 +1339,7 @@ namespace QUARIRIX
 			}
 
 			Byte[] data = new Byte[] { 0, (Byte)(pwmInitPrescaler & 0x07), (Byte)((pwmInitResolution & 0xFF00) >> 8), (Byte)(pwmInitResolution & 0xFF), (Byte)((pwmInitTime & 0xFF00) >> 8), (Byte)(pwmInitTime & 0xFF) };
-			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, (UInt16)65, (UInt16)3, data);
+			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, 65, 3, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1352,8 +1349,7 @@ namespace QUARIRIX
 				{
 					if ((dataRec[1] & 0x80) == 0x80)				 								// Ответ является ошибкой
 					{
-						Byte errorNumber = dataRec[2];
-						switch (errorNumber)
+						switch (dataRec[2])
 						{
 							case 1:
 								return 6;
@@ -1408,7 +1404,7 @@ namespace QUARIRIX
 					for (Int32 count = 0; count < data.Length; count++) data[count] = bytes[count];
 				}
 			}
-			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, (UInt16)68, (UInt16)6, data);
+			Byte[] dataSend = ModbusClass.PRESET_MULTIPLE_REGISTERS(addressSL, 68, 6, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1473,7 +1469,7 @@ namespace QUARIRIX
 				data[0] = (Byte)((time & 0xFF00) >> 8);
 				data[1] = (Byte)(time & 0xFF);
 			}
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)74, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 74, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
@@ -1520,7 +1516,7 @@ namespace QUARIRIX
 		public static byte ResetErrorCounter()
 		{
 			Byte[] data = new Byte[] { 0, 0 };
-			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, (UInt16)75, data);
+			Byte[] dataSend = ModbusClass.FORCE_SINGLE_REGISTER(addressSL, 75, data);
 
 			Byte[] dataRec;
 			Byte commandResult = ModbusClass.DataSendPort(dataSend, out dataRec);
