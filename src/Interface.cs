@@ -210,7 +210,6 @@ namespace QUARIRIX
             }
             else
             {  
-                Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
                 formShow.StartPosition = FormStartPosition.Manual;
                 Point point = new Point((formParent.Location.X + (formParent.Width / 2)) - (formShow.Width / 2), (formParent.Location.Y + (formParent.Height / 2)) - (formShow.Height / 2));
                 formShow.Location = point;
@@ -549,9 +548,9 @@ namespace QUARIRIX
                 }
 
 
-                // The BaudRate enum value is used directly as the combo index, so the enum order
+                // The BaudRate index is used directly as the combo index, so the index order
                 // has to match the order of the comboBox2 items.
-                Form1.SelfRef.comboBox2.SelectedIndex = (byte)applicationSettingStruct.BaudRate;
+                Form1.SelfRef.comboBox2.SelectedIndex = applicationSettingStruct.BaudRate;
                 Form1.SelfRef.textBox1.Text = applicationSettingStruct.AddressSL.ToString(CultureInfo.InvariantCulture);
 
                 //Событие разрешает обработку элемента comboBox1
@@ -609,12 +608,12 @@ namespace QUARIRIX
                 //Свойства устройства окна 3 ---> Настройка устройства
                 Form1.SelfRef.comboBox3.Items.Clear();
                 // comboBox3 is rebuilt from comboBox2 so both list the same baud rates and the
-                // same enum index works for both.
+                // same index works for both.
                 for (int i = 0; i < Form1.SelfRef.comboBox2.Items.Count; i++)
                 {
                     Form1.SelfRef.comboBox3.Items.Add(Form1.SelfRef.comboBox2.Items[i].ToString());
                 }
-                Form1.SelfRef.comboBox3.SelectedIndex = (Byte)dStruct.BaudRate;
+                Form1.SelfRef.comboBox3.SelectedIndex = dStruct.BaudRate;
                 Form1.SelfRef.textBox14.Text = dStruct.AddressSL.ToString(CultureInfo.InvariantCulture);
                 Form1.SelfRef.textBox2.Text = dStruct.SerialNumber.ToString("0000000", CultureInfo.InvariantCulture);
                 Form1.SelfRef.textBox8.Text = dStruct.DeviceName;
@@ -710,8 +709,8 @@ namespace QUARIRIX
                 Form1.SelfRef.textBox7.Text = (dStruct.PWMTime / 10.0).ToString("F1", CultureInfo.InvariantCulture);
 
                 //Сторожевой таймер
-                Form1.SelfRef.comboBox4.SelectedIndex = (byte)dStruct.TimerState;              
-                Form1.SelfRef.textBox5.Text = ((float)dStruct.Time / 10.0).ToString("F1", CultureInfo.InvariantCulture);
+                Form1.SelfRef.comboBox4.SelectedIndex = dStruct.TimerState;              
+                Form1.SelfRef.textBox5.Text = (dStruct.Time / 10.0).ToString("F1", CultureInfo.InvariantCulture);
                 //--------------------------
 
                 //Событие разрешает обработку элемента comboBox1
