@@ -307,16 +307,13 @@ namespace QUARIRIX
 
                                     if (buffer[countByte + 3] == crc[0] && buffer[countByte + 4] == crc[1])
                                     {
-                                        lock (lockBufferRead)
+                                        // Only the frame itself is kept, so any extra trailing
+                                        // bytes are dropped.
+                                        bufferRead = new Byte[countByte + 5];
+                                        for (int i = 0; i < countByte + 5; i++)
                                         {
-                                            // Only the frame itself is kept, so any extra trailing
-                                            // bytes are dropped.
-                                            bufferRead = new Byte[countByte + 5];
-                                            for (int i = 0; i < countByte + 5; i++)
-                                            {
-                                                bufferRead[i] = buffer[i];
-                                            }                                        
-                                        }
+                                            bufferRead[i] = buffer[i];
+                                        }                                        
                                         newAnswer.Set();
                                         return;
                                     }
@@ -347,13 +344,10 @@ namespace QUARIRIX
 
                                 if (buffer[6] == crc[0] && buffer[7] == crc[1])
                                 {
-                                    lock (lockBufferRead)
+                                    bufferRead = new Byte[8];
+                                    for (int i = 0; i < 8; i++)
                                     {
-                                        bufferRead = new Byte[8];
-                                        for (int i = 0; i < 8; i++)
-                                        {
-                                            bufferRead[i] = buffer[i];
-                                        }
+                                        bufferRead[i] = buffer[i];
                                     }
                                     newAnswer.Set();
                                     return;
@@ -385,13 +379,10 @@ namespace QUARIRIX
 
                                     if (buffer[3] == crc[0] && buffer[4] == crc[1])
                                     {
-                                        lock (lockBufferRead)
+                                        bufferRead = new Byte[5];
+                                        for (int i = 0; i < 5; i++)
                                         {
-                                            bufferRead = new Byte[5];
-                                            for (int i = 0; i < 5; i++)
-                                            {
-                                                bufferRead[i] = buffer[i];
-                                            }
+                                            bufferRead[i] = buffer[i];
                                         }
                                         newAnswer.Set();
                                         return;
